@@ -81,7 +81,7 @@ public class FlyUICtrl : MonoBehaviour {
         dantext.Commit();
 
         // The first target that is not finished and is locked decides the mode; the bullet homes
-        // on nowTarget's position with that target.
+        // on that target's position.
         bool ishave = false;
         GameMissonTarget target=new GameMissonTarget();
         for (int i = 0; i < mission.missionList.Length; i++)
@@ -98,7 +98,7 @@ public class FlyUICtrl : MonoBehaviour {
         {
             GameObject obj = (GameObject)Instantiate(dan);
             obj.transform.position = GameObject.Find("FirePoint").transform.position;
-            obj.GetComponent<Dan>().Init(mission.nowTarget.gameObject.transform.position,target);
+            obj.GetComponent<Dan>().Init(target.gameObject.transform.position,target);
         }
         else
         {

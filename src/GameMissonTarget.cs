@@ -98,9 +98,10 @@ public class GameMissonTarget : MonoBehaviour {
                 // "landing" state and its speed is under 50.
                 if (other.gameObject.name == "landCube" && GameObject.Find("GamePlane").GetComponent<plane>().state == "landing")
                 {
-                    if (GameObject.Find("GamePlane").rigidbody.velocity.magnitude < 50)
+                    if (GameObject.Find("GamePlane").rigidbody.velocity.magnitude < 50 && !isOver)
                     {
                         isOver = true;
+                        GameObject.Find("a_Mission").GetComponent<MissionCtrl>().planecount--;
                     }
                 }
             }

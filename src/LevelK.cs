@@ -10,7 +10,7 @@ public class LevelK : MonoBehaviour {
 		// range.
 		needstarstext.text = string.Empty + GameData.levelkstar[id];
 		needstarstext.Commit();
-		levelklock.transform.localScale = new Vector3(0,0,0);
+		levelklock.transform.localScale = new Vector3(1,1,1);
 		if(PlayerPrefs.GetInt("allstars") >= GameData.levelkstar[id])
 		{
 			Debug.Log(PlayerPrefs.GetInt("allstars"));
