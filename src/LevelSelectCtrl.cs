@@ -34,6 +34,7 @@ public class LevelSelectCtrl : MonoBehaviour {
 		rightButton.ButtonPressedEvent+= OnRight;
 		// Shown as earned stars over 60.
 		hasStarstext.text = PlayerPrefs.GetInt("allstars")+"/60";
+		hasStarstext.Commit();
 		// Moving the strip to minus a page's local x brings that page to the strip's origin.
 		iTween.MoveTo(page,iTween.Hash("time",1,"name","movepage","x",-pages[current].transform.localPosition.x));
 	}
