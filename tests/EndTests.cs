@@ -144,6 +144,7 @@ public class PauseTests
 		Fly();
 		Run("click menuButton");
 		Assert.Equal("t_play", Sprite("menuButton"));
+		Assert.Equal(0, Time.timeScale);
 		Vector3 at = Plane.transform.position;
 		string time = Shown("timeText");
 		Run("wait 1");

@@ -63,7 +63,10 @@ public class LevelTests
 	{
 		Fly();
 		Assert.Contains("ring1 sprite blank color 1,0,0,1", Run("look"));
-		Run("click shotButton", "wait 1");
+		Run("click shotButton");
+		GameObject bullet = GameObject.Find("dan(Clone)");
+		Run("wait 1");
+		Assert.Equal(0, Vector3.Distance(Target("FlyPoint1").transform.position, bullet.transform.position), 2);
 		Assert.True(Target("FlyPoint1").isOver);
 		Assert.False(Target("FlyPoint2").isOver);
 		Assert.Equal(2, CurrentMission.planecount);

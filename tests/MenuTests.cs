@@ -33,6 +33,7 @@ public class MenuTests
 		Assert.Equal("t_off", Sprite("soundButton"));
 		Assert.False(Get<AudioSource>("Music").isPlaying);
 
+		GameData.isMusicOn = GameData.isSoundOn = true;
 		Player.Load("GameStart");
 		Run("wait 0.1");
 		Assert.False(GameData.isMusicOn || GameData.isSoundOn);
