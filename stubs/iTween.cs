@@ -31,7 +31,7 @@ public class iTween
 	{
 		Hashtable h = new Hashtable();
 		for (int i = 0; i + 1 < args.Length; i += 2)
-			h[((string)args[i]).ToLowerInvariant()] = args[i + 1] is IConvertible && !(args[i + 1] is string) && !(args[i + 1] is bool) && !(args[i + 1] is Enum) ? Convert.ToSingle(args[i + 1]) : args[i + 1];
+			h[((string)args[i]).ToLowerInvariant()] = args[i + 1] is int or float or double ? Convert.ToSingle(args[i + 1]) : args[i + 1];
 		return h;
 	}
 

@@ -101,12 +101,9 @@ namespace UnityEngine
 			Later(owner, wait == null ? 0 : wait.seconds, () => Step(owner, routine));
 		}
 
-		static List<MonoBehaviour> Behaviours()
-		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
-		}
+		static List<MonoBehaviour> Behaviours() { return All<MonoBehaviour>().Where(b => b.enabled).ToList(); }
 
-		static IEnumerable<T> All<T>() where T : Component
+		static List<T> All<T>() where T : Component
 		{
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 		}
@@ -178,7 +175,7 @@ namespace UnityEngine
 		/// <summary>Boxes of different object trees, one under a Rigidbody, that start or stop overlapping.</summary>
 		static void Triggers()
 		{
-			List<BoxCollider> boxes = All<BoxCollider>().ToList();
+			List<BoxCollider> boxes = All<BoxCollider>();
 			var now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
