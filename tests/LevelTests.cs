@@ -14,6 +14,9 @@ public class LevelTests
 		Start();
 		Run("click startButton", "wait 1", "click level1", "wait 3.5");
 		Assert.Null(GameObject.Find("a_Mission"));
+		Assert.NotNull(RenderSettings.skybox);
+		Assert.Same(Get<SkyChange>("SkyChange").sky, RenderSettings.skybox);
+		Assert.Equal(-1, GameObject.Find("cabin1").renderer.sortingOrder);
 		Run("wait 0.5");
 		Assert.NotNull(GameObject.Find("a_Mission"));
 		Assert.Equal(3, RadarPoints());
