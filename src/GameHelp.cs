@@ -166,6 +166,7 @@ public class GameHelp : MonoBehaviour {
         if (Input.GetMouseButtonUp(0))
         {
             isTouch = false;
+            isMoving = false;
             delayTime = 0.2f;
 
             ActiveNeastPage();
@@ -199,6 +200,7 @@ public class GameHelp : MonoBehaviour {
         if (Input.GetMouseButtonUp(0))
         {
             isTouch = false;
+            isMoving = false;
             delayTime = 0.2f;
 
             ActiveNeastPage();

@@ -167,6 +167,7 @@ public class LevelSelectCtrl : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0))
 		{
 			isTouch = false;
+			isMoving = false;
 			delayTime = 0.2f;
 			ActiveNeastPage();
 		}
