@@ -74,7 +74,7 @@ public class MissionCtrl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Radar points are hidden and cleared before ActivateNextPoint recreates them from index 0.
+	/// Radar points are hidden, destroyed and cleared before ActivateNextPoint recreates them from index 0.
 	/// </summary>
 	public void ResetMisson()
 	{
@@ -90,6 +90,7 @@ public class MissionCtrl : MonoBehaviour {
 		foreach(RaderPoint tpoint in missionRadarPoint)
 		{
 			tpoint.gameObject.active = false;
+			GameObject.Destroy(tpoint.gameObject);
 		}
 		missionRadarPoint.Clear();
 		for(int i = 0;i<missionList.Length;i++)
