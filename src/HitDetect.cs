@@ -3,6 +3,8 @@ using UnityEngine;
 public class HitDetect : MonoBehaviour {
      
 	public bool ishit=false;
+	// Counts the colliders the object is inside, so leaving one of two keeps the hit.
+	private int hits=0;
 
 	// Use this for initialization
 	void Start () {
@@ -20,6 +22,7 @@ public class HitDetect : MonoBehaviour {
         // Objects on layer 11 neither start nor end a hit.
         if (other.gameObject.layer != 11)
         {
+            hits++;
             ishit = true;
         }
     }
@@ -28,7 +31,8 @@ public class HitDetect : MonoBehaviour {
     {
         if (other.gameObject.layer != 11)
         {
-            ishit = false;
+            hits--;
+            ishit = hits > 0;
         }
     }
 
