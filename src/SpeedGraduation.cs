@@ -37,7 +37,7 @@ public class SpeedGraduation : MonoBehaviour {
         targetPoint.y = -gameToWorldScale * GameObject.Find("GamePlane").rigidbody.velocity.magnitude; }
         else
         {
-            targetPoint.y = gameToWorldScale * GameObject.Find("GamePlane").rigidbody.velocity.magnitude; ;
+            targetPoint.y = gameToWorldScale * GameObject.Find("GamePlane").rigidbody.velocity.magnitude;
         }
 
      // Only the magnitude is shown, truncated; e.g. 57.8 at both scales 1 reads 57.

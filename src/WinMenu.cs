@@ -111,21 +111,21 @@ public class WinMenu : MonoBehaviour {
 		stars[1].transform.localScale = new Vector3(1,0,1);
 		stars[2].transform.localScale = new Vector3(1,0,1);
 		title.transform.localScale = new Vector3(0,0,0);
-		iTween.ScaleTo(menu,iTween.Hash("scale",new Vector3 (1,1,1),"time",0.5f,"easeType",iTween.EaseType.easeOutBack ));;
+		iTween.ScaleTo(menu,iTween.Hash("scale",new Vector3 (1,1,1),"time",0.5f,"easeType",iTween.EaseType.easeOutBack ));
 
 		if (winlevel > 0) {
-            iTween.ScaleTo(stars[0], iTween.Hash("delay", 0.5f, "scale", new Vector3(1, 1, 1), "time", 0.3, "easeType", iTween.EaseType.easeOutBack)); ;
+            iTween.ScaleTo(stars[0], iTween.Hash("delay", 0.5f, "scale", new Vector3(1, 1, 1), "time", 0.3, "easeType", iTween.EaseType.easeOutBack));
             // Zero-length MoveTo serves as a timer, firing the sound as each star lands at 0.5, 1
             // and 1.5 s with rising pitch.
             iTween.MoveTo(this.gameObject, iTween.Hash("delay", 0.5f, "time", 0, "oncomplete", "Play1"));
 		} 
 		if (winlevel > 1) {
             iTween.ScaleTo(stars[1], iTween.Hash("delay", 1, "scale", new Vector3(1, 1, 1), "time", 0.3, "easeType", iTween.EaseType.easeOutBack));
-            iTween.MoveTo(this.gameObject, iTween.Hash("delay", 1, "time", 0, "oncomplete", "Play2")); ;
+            iTween.MoveTo(this.gameObject, iTween.Hash("delay", 1, "time", 0, "oncomplete", "Play2"));
 		}
 		if (winlevel > 2) {
             iTween.ScaleTo(stars[2], iTween.Hash("delay", 1.5f, "scale", new Vector3(1, 1, 1), "time", 0.3, "easeType", iTween.EaseType.easeOutBack));
-            iTween.MoveTo(this.gameObject, iTween.Hash("delay", 1.5f, "time", 0, "oncomplete", "Play3")); ;
+            iTween.MoveTo(this.gameObject, iTween.Hash("delay", 1.5f, "time", 0, "oncomplete", "Play3"));
 		}
 		
         // Snaps to 4x at 1.8 s, then shrinks to normal by 2.05 s.
