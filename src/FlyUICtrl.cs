@@ -165,7 +165,7 @@ public class FlyUICtrl : MonoBehaviour {
         if (!GameData.isStop)
         {
             BarCtrlDeal();
-            RaDarUpDate();
+            RadarUpdate();
             TimeCtrl();
             // When ammo hits zero, a game-over check is scheduled once after 5 seconds; setting -1
             // stops it being scheduled again every frame.
@@ -214,7 +214,7 @@ public class FlyUICtrl : MonoBehaviour {
         }
     }
 
-    void RaDarUpDate()
+    void RadarUpdate()
     {
         Vector3 eulerAngles = new Vector3(0,0,0);
         // The plane's heading (yaw) becomes the radar's roll so the radar turns with the plane.
