@@ -105,7 +105,7 @@ public class GameHelp : MonoBehaviour {
     }
 
 
-    void ActiveNeastPage()
+    void ActivateNearestPage()
     {
 
         GameObject go = null;
@@ -169,7 +169,7 @@ public class GameHelp : MonoBehaviour {
             isMoving = false;
             delayTime = 0.2f;
 
-            ActiveNeastPage();
+            ActivateNearestPage();
         }
 #else
         if (Input.GetMouseButtonDown(0))
@@ -203,7 +203,7 @@ public class GameHelp : MonoBehaviour {
             isMoving = false;
             delayTime = 0.2f;
 
-            ActiveNeastPage();
+            ActivateNearestPage();
         }
 #endif
 

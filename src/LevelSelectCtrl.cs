@@ -96,32 +96,32 @@ public class LevelSelectCtrl : MonoBehaviour {
 	/// Snaps to the page whose world x is closest to zero and sets current to its index; ties keep
 	/// the earlier page.
 	/// </summary>
-	void ActiveNeastPage()
+	void ActivateNearestPage()
 	{
-		GameObject neastpage = null;
+		GameObject nearestPage = null;
 		int i = 0;
 		foreach(GameObject temppage in pages)
 		{
 			if(i == 0)
 			{
-				neastpage = temppage;
+				nearestPage = temppage;
 				current = 0;
 			}
 			else
 			{
-				if(Mathf.Abs(neastpage.transform.position.x) > Mathf.Abs(temppage.transform.position.x))
+				if(Mathf.Abs(nearestPage.transform.position.x) > Mathf.Abs(temppage.transform.position.x))
 				{
-					neastpage = temppage;
+					nearestPage = temppage;
 					current = i;
 				}
 				
 			}
 			i ++;
 		}
-		if(neastpage != null)
+		if(nearestPage != null)
 		{
 			delayTime = 0.5f;
-			iTween.MoveTo(page,iTween.Hash("time",1,"name","movepage","islocal",true,"x",-neastpage.transform.localPosition.x));
+			iTween.MoveTo(page,iTween.Hash("time",1,"name","movepage","islocal",true,"x",-nearestPage.transform.localPosition.x));
 		}
 	}
 
@@ -169,7 +169,7 @@ public class LevelSelectCtrl : MonoBehaviour {
 			isTouch = false;
 			isMoving = false;
 			delayTime = 0.2f;
-			ActiveNeastPage();
+			ActivateNearestPage();
 		}
 		Debug.Log(current);
 	}
