@@ -8,7 +8,7 @@ public class LevelK : MonoBehaviour {
 	void Start () {
 		// Shows the stars this level needs; id indexes GameData.levelkstar, so it must be in
 		// range.
-		needstarstext.text = string.Empty + GameData.levelkstar[id];
+		needstarstext.text = "" + GameData.levelkstar[id];
 		needstarstext.Commit();
 		levelklock.transform.localScale = new Vector3(1,1,1);
 		if(PlayerPrefs.GetInt("allstars") >= GameData.levelkstar[id])
